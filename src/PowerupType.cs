@@ -1,0 +1,6 @@
+public enum PowerupType
+{
+	ATTACKBOOST,
+	COINBOOST,
+	COOLDOWNBOOST
+}

@@ -1,0 +1,9 @@
+public enum location
+{
+	MONSTER,
+	MONSTER_HARD,
+	JUNGLE,
+	JUNGLE_HARD,
+	ROBOT,
+	ROBOT_HARD
+}

@@ -1,0 +1,5 @@
+public enum soIconType
+{
+	NONE,
+	WON
+}

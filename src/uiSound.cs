@@ -1,0 +1,7 @@
+public enum uiSound
+{
+	SELECT,
+	MENU_POPUP,
+	EQUIP,
+	PURCHASE
+}
