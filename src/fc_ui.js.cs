@@ -2,6 +2,26 @@ public partial class fc_ui : UnityEngine.MonoBehaviour
 {
     internal sealed partial class DisplayWaveStringGenerator : Boo.Lang.GenericGenerator<object>
     {
+        internal string waveString;
+        internal float stringDisplayTime;
+        internal string excel;
+        internal bool canCancel;
+        internal fc_ui self_;
+
+        public DisplayWaveStringGenerator(string waveString, float stringDisplayTime, string excel, bool canCancel, fc_ui self_)
+        {
+            this.waveString = waveString;
+            this.stringDisplayTime = stringDisplayTime;
+            this.excel = excel;
+            this.canCancel = canCancel;
+            this.self_ = self_;
+        }
+
+        public override System.Collections.Generic.IEnumerator<object> GetEnumerator()
+        {
+            return new fc_ui.DisplayWaveStringGenerator.DisplayWaveStringEnumerator(this.waveString, this.stringDisplayTime, this.excel, this.canCancel, this.self_);
+        }
+
         [System.Serializable]
         internal sealed class DisplayWaveStringEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator
         {
@@ -311,6 +331,78 @@ public partial class fc_ui : UnityEngine.MonoBehaviour
                 this.specialStageBonus = specialStageBonus;
                 this.allowCompleteBonuses = allowCompleteBonuses;
                 this.self_ = self_;
+            }
+
+            /// <summary>
+            /// Shows the stage results, works out the bonuses, counts their total up over a few
+            /// frames, then banks it as gold and shows the result buttons.
+            /// </summary>
+            public override bool MoveNext()
+            {
+                switch (_state)
+                {
+                    case 1:
+                        return false;
+                    case 2:
+                        break;
+                    default:
+                        self_.stageOverGO.SetActiveRecursively(true);
+                        self_.resultContinueButton.SetActiveRecursively(false);
+                        self_.resultRetryButton.SetActiveRecursively(false);
+                        self_.resultExitButton.SetActiveRecursively(false);
+                        self_.resultLeaderboardButton.SetActiveRecursively(false);
+                        locationName = @global.GetLocationID(locationType);
+                        self_.sotitleText.Text = locationName + " " + myStage;
+                        self_.soTimeBonusTimeText.Text = (currentTime / 60) + ":" + (currentTime % 60).ToString("00");
+                        self_.soTimeBonusTimeToBeatText.Text = (timeToBeat / 60) + ":" + (timeToBeat % 60).ToString("00");
+                        self_.soFortHealthRemainingText.Text = (fortHealth * 100 / fortMaxHealth) + "%";
+                        speedBonusAmount = 0;
+                        fortHealthBonusAmount = 0;
+                        specialAchievementBonusAmount = 0;
+                        self_.soPerfectFortWon = soIconType.NONE;
+                        // The speed, fort and perfect-fort bonuses are paid only for a completed
+                        // stage; the special-stage bonus always is.
+                        if (allowCompleteBonuses)
+                        {
+                            speedBonusAmount = System.Math.Max(0, timeToBeat - currentTime);
+                            fortHealthBonusAmount = fortHealth * 100 / fortMaxHealth;
+                            if (fortHealth == fortMaxHealth)
+                            {
+                                specialAchievementBonusAmount = fortHealthBonusAmount;
+                                self_.soPerfectFortWon = soIconType.WON;
+                            }
+                        }
+                        specialStageBonusAmount = specialStageBonus;
+                        self_.soBossWon = specialStageBonusAmount > 0 ? soIconType.WON : soIconType.NONE;
+                        self_.soPerfectFortWonIcon.gameObject.active = self_.soPerfectFortWon != soIconType.NONE;
+                        self_.soBossWonIcon.gameObject.active = self_.soBossWon != soIconType.NONE;
+                        self_.soTimeBonusBonusText.Text = speedBonusAmount.ToString();
+                        self_.soFortBonusBonusText.Text = fortHealthBonusAmount.ToString();
+                        self_.soPerfectFortBonusBonusText.Text = specialAchievementBonusAmount.ToString();
+                        self_.soBossBonusBonusText.Text = specialStageBonusAmount.ToString();
+                        goldBonus = speedBonusAmount + fortHealthBonusAmount + specialAchievementBonusAmount + specialStageBonusAmount;
+                        countedBonus = 0;
+                        bonusAccumulator = UnityEngine.Mathf.CeilToInt(goldBonus / 10f);
+                        break;
+                }
+                // The total counts up in ten steps, one a frame.
+                self_.soTotalBonusBonusText.Text = countedBonus.ToString();
+                if (countedBonus < goldBonus)
+                {
+                    countedBonus = System.Math.Min(goldBonus, countedBonus + bonusAccumulator);
+                    return YieldDefault(2);
+                }
+                @global.SetAllPrefs("total_gold", UnityEngine.PlayerPrefs.GetInt("total_gold") + goldBonus);
+                @global.SetAllPrefs("alltime_gold_earned", UnityEngine.PlayerPrefs.GetInt("alltime_gold_earned") + goldBonus);
+                self_.BuildPanel_UpdateGold();
+                self_.stageSuccess = true;
+                self_.stageJustCompleted = myStage;
+                self_.resultContinueButton.SetActiveRecursively(true);
+                self_.resultRetryButton.SetActiveRecursively(true);
+                self_.resultExitButton.SetActiveRecursively(true);
+                self_.resultLeaderboardButton.SetActiveRecursively(true);
+                YieldDefault(1);
+                return false;
             }
         }
     }
