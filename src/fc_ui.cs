@@ -551,11 +551,9 @@ public partial class fc_ui : MonoBehaviour
 			GameObject mainCamera = GameObject.Find("Camera Main");
 			if(mainCamera.camera.aspect >= 1.0f)
 			{
-				// Both pixel sizes are ints, so this is integer division. The result is 0 whenever
-				// height is less than width, which is always true inside this landscape branch. So
-				// this test always passes and the 20-pixel else below is never reached. For
-				// example, 640 / 960 gives 0, not 0.67.
-				if(mainCamera.camera.pixelHeight / mainCamera.camera.pixelWidth <= 0.6f)
+				// Height over width, divided as floats: 640 / 1136 gives 0.56 (30 pixels), 640 / 960
+				// gives 0.67 (20 pixels).
+				if((float)mainCamera.camera.pixelHeight / mainCamera.camera.pixelWidth <= 0.6f)
 				{
 					Gree.Widget.Show(Gree.WidgetPosition.TOP_LEFT, true, false);
 					greePlacementInGameHudLeft.PositionOnScreen(new Vector3(0f,30f,0f));

@@ -104,7 +104,7 @@ public class fc_ui_menu_main : MonoBehaviour
 				greePlacementCopyright.PositionOnScreen(new Vector3(0f,20f,40f));
 			}
 		}
-		else if (!(gameCamera.pixelHeight / gameCamera.pixelWidth > 0.6f))
+		else if (!((float)gameCamera.pixelHeight / gameCamera.pixelWidth > 0.6f))
 		{
 			greePlacementCopyright.PositionOnScreen(new Vector3(0f,30f,40f));
 		}
@@ -202,7 +202,7 @@ public class fc_ui_menu_main : MonoBehaviour
 						greePlacementCopyright.PositionOnScreen(new Vector3(0f,40f,40f));
 					}
 				}
-				else if (!(gameCamera.pixelHeight / gameCamera.pixelWidth > 0.6f))
+				else if (!((float)gameCamera.pixelHeight / gameCamera.pixelWidth > 0.6f))
 				{
 					greePlacementCopyright.PositionOnScreen(new Vector3(0f,50f,40f));
 				}
@@ -264,6 +264,10 @@ public class fc_ui_menu_main : MonoBehaviour
                 else if (sfxLevel == ((float).9f))
 				{
 					((fc_ui_menu_main)this).SFX07();
+				}
+                else if (sfxLevel == ((float)1))
+				{
+					((fc_ui_menu_main)this).SFX08();
 				}
 				else
 				{
