@@ -44,6 +44,9 @@ public static class Scene
 		hud = new GameObject("HUD").AddComponent<fc_ui>();
 		menu = new GameObject("Menu").AddComponent<fc_ui_menu_main>();
 		menu.gameCamera = camera;
+		// these only hold scripts: nothing of theirs is drawn
+		foreach (GameObject holder in new[] { main, camera.gameObject, music, hud.gameObject, menu.gameObject })
+			holder.renderer.enabled = false;
 		mainloop.character1 = Character("Player1", 1);
 		mainloop.character2 = Character("Player2", 2);
 		hud.characterItemDescPlayerGO = new GameObject("characterItemDescPlayerGO");
@@ -76,9 +79,6 @@ public static class Scene
 		hud.player2WeaponList = new[] { cannon };
 		hud.defautWeaponPlayer1 = crossbow;
 		hud.defautWeaponPlayer2 = cannon;
-		hud.scrollList02.gameObject.SetActiveRecursively(false);
-		hud.scrollList03.gameObject.SetActiveRecursively(false);
-		hud.scrollList04.gameObject.SetActiveRecursively(false);
 
 		Blanks(hud);
 		Blanks(menu);
