@@ -199,8 +199,6 @@ namespace UnityEngine
 			if (value is float f)
 			{
 				string s = f.ToString(CultureInfo.InvariantCulture);
-				if (s.Contains('E'))
-					s = ((decimal)(double)f).ToString(CultureInfo.InvariantCulture);
 				return s.Contains('.') ? s : s + ".0";
 			}
 			return ((int)value).ToString(CultureInfo.InvariantCulture);

@@ -217,4 +217,19 @@ public class StoreTests : SceneTest
 		Do("HUD BuyGold01");
 		Assert.Equal(1, Pref("purchaseTierReached_3"));
 	}
+
+	[Fact]
+	public void ItemPurchasesInAStageAreLoggedWithThatStage()
+	{
+		StartWith(() =>
+		{
+			fc_stage stage = new GameObject("Stage").AddComponent<fc_stage>();
+			stage.locationType = location.JUNGLE;
+			stage.stageTag = "jungle_03";
+			mainloop.currentStage = stage.gameObject;
+		}, ("crossbow_level", 1), ("total_gold", 100), ("jungle_progression", 3));
+		Do("crossbow OnClick", "HUD BuyCurrentItem");
+		var buy = FlurryAndroid.events.Single(e => e.Key == "BuyItem_crossbow").Value;
+		Assert.Equal(("JUNGLE", "jungle_03", "STAGE_03"), (buy["Active Game Level"], buy["Active Game Progression"], buy["Game Progression Max Jungle"]));
+	}
 }
