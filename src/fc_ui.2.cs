@@ -713,7 +713,7 @@ public partial class fc_ui : MonoBehaviour
 			selectedStoreItem_source.OnClick();
 			this.FlurryLog_BuyItem((selectedStoreItem + "_ammo"), selectedStoreItem_source.ammoOneAmount.ToString(), 1);
 		}
-		else
+		else if (selectedStoreItem_currentAmmo < selectedStoreItem_maxAmmo)
 		{
 			this.NotEnoughGold();
 		}

@@ -100,6 +100,10 @@ public class StoreTests : SceneTest
 		Do("HUD BuyCurrentItem_AmmoOne");
 		Assert.Equal((20, 0), (Pref("cannon_ammo"), Pref("total_gold")));
 		Assert.False(hud.ammoBuyOneGO.active || hud.ammoBuyFullGO.active);
+		PlayerPrefs.SetInt("total_gold", 100);
+		Do("HUD BuyCurrentItem_AmmoOne");
+		Assert.Equal((20, 100), (Pref("cannon_ammo"), Pref("total_gold")));
+		Assert.False(hud.storeGoldGO.active);
 	}
 
 	[Fact]
