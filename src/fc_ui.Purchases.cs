@@ -9,7 +9,7 @@ public partial class fc_ui : MonoBehaviour
 		int playerCurrentGold = PlayerPrefs.GetInt("total_gold");
 		if (playerCurrentGold - selectedStoreItem_source.oneCost >= 0)
 		{
-			@global.SetAllPrefs(selectedStoreItem + "_level", 2);
+			@global.SetAllPrefs(selectedStoreItem + "_level", (int)unlocklevel.OWNED_LEVEL_0);
 			selectedStoreItem_source.itemLevel = unlocklevel.OWNED_LEVEL_0;
 			@global.SetAllPrefs("total_gold", playerCurrentGold - selectedStoreItem_source.oneCost);
 			@global.SetAllPrefs(
@@ -35,7 +35,7 @@ public partial class fc_ui : MonoBehaviour
 	
 	public virtual void  SwapSkin(GameObject character , skinType  skinNum  )
 	{
-		fc_character characterScript = (unchecked(((fc_character)character.GetComponent(typeof(fc_character))) as fc_character));
+		fc_character characterScript = (fc_character)character.GetComponent(typeof(fc_character));
 		fc_character otherCharacterScript = null;
 		skinType temp = characterScript.currentSkin;
 		if (PlayerPrefs.GetInt(characterScript.characterID + "_skin") != (int)skinNum)
@@ -44,11 +44,11 @@ public partial class fc_ui : MonoBehaviour
 			characterScript.SetLoadedSkin(skinNum);
 			if (characterScript.characterNumber == 1)
 			{
-				otherCharacterScript = (unchecked(((fc_character)mainloopScript.character2.GetComponent(typeof(fc_character))) as fc_character));
+				otherCharacterScript = (fc_character)mainloopScript.character2.GetComponent(typeof(fc_character));
 			}
 			else
 			{
-				otherCharacterScript = (unchecked(((fc_character)mainloopScript.character1.GetComponent(typeof(fc_character))) as fc_character));
+				otherCharacterScript = (fc_character)mainloopScript.character1.GetComponent(typeof(fc_character));
 			}
 			if (characterScript.currentSkin == otherCharacterScript.currentSkin)
 			{
@@ -61,7 +61,7 @@ public partial class fc_ui : MonoBehaviour
 	
 	public virtual void  SwapSkinUI(GameObject character , skinType  skinNum  )
 	{
-		fc_character_ui characterScript = (unchecked(((fc_character_ui)character.GetComponent(typeof(fc_character_ui))) as fc_character_ui));
+		fc_character_ui characterScript = (fc_character_ui)character.GetComponent(typeof(fc_character_ui));
 		characterScript.SetLoadedSkin(skinNum);
 	}
 	
@@ -97,11 +97,10 @@ public partial class fc_ui : MonoBehaviour
 	{
 		StoreGoldGO_Off();
 		CancelWaveString();
-		GameObject buttonGO;
-		buttonGO = GetActiveStoreItemGO();
+		GameObject buttonGO = GetActiveStoreItemGO();
 		if (buttonGO != null)
 		{
-			fc_ui_icon_prefab buttonScript = (unchecked(buttonGO.GetComponent("fc_ui_icon_prefab")) as fc_ui_icon_prefab);
+			fc_ui_icon_prefab buttonScript = buttonGO.GetComponent("fc_ui_icon_prefab") as fc_ui_icon_prefab;
 			if (buttonScript != null)
 			{
 				buttonScript.OnClick();
@@ -116,9 +115,7 @@ public partial class fc_ui : MonoBehaviour
 	
 	public virtual void  Buy_Gold(int  gold )
 	{
-		bool bought;
-		bought = default(bool);
-		bought = SpendMoneyOnGold();
+		bool bought = SpendMoneyOnGold();
 		if (bought)
 		{
 			mainloopScript.PlayUISound(uiSound.PURCHASE);
@@ -142,11 +139,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList01, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess01), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
+				Gree.Wallet.RequestPayment(_itemList01, "Fort Courage Gold", null, myRequestSucess01, myRequestFailure, myRequestOpened, myRequestClosed);
 			}
 			else
 			{
-				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
+				Gree.Authorizer.Login(GreeLoginResponse);
 			}
 		}
 		else
@@ -171,28 +168,27 @@ public partial class fc_ui : MonoBehaviour
 	public virtual int  GetEstimatedInvestment(int  goldAmountPurchased )
 	{
 		int val = 0;
-		int switchVar = goldAmountPurchased;
-		if (switchVar == coinValue_01)
+		if (goldAmountPurchased == coinValue_01)
 		{
 			val = 1;
 		}
-		else if (switchVar == coinValue_02)
+		else if (goldAmountPurchased == coinValue_02)
 		{
 			val = 5;
 		}
-		else if (switchVar == coinValue_03)
+		else if (goldAmountPurchased == coinValue_03)
 		{
 			val = 10;
 		}
-		else if (switchVar == coinValue_04)
+		else if (goldAmountPurchased == coinValue_04)
 		{
 			val = 20;
 		}
-		else if (switchVar == coinValue_05)
+		else if (goldAmountPurchased == coinValue_05)
 		{
 			val = 30;
 		}
-		else if (switchVar == coinValue_06)
+		else if (goldAmountPurchased == coinValue_06)
 		{
 			val = 50;
 		}
@@ -210,11 +206,9 @@ public partial class fc_ui : MonoBehaviour
 		}
 	}
 	
-	public virtual void  FlurryTrackSingleUserPurchases(object  goldAmountPurchased )
+	public virtual void  FlurryTrackSingleUserPurchases(int  goldAmountPurchased )
 	{
-		int purchaseTierReached = 0;
-		purchaseTierReached = PlayerPrefs.GetInt("purchaseTierReached");
-		int currentPurchaseAmount = GetEstimatedInvestment(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(goldAmountPurchased));
+		int currentPurchaseAmount = GetEstimatedInvestment(goldAmountPurchased);
 		int totalInvested = PlayerPrefs.GetInt("totalInvested") + currentPurchaseAmount;
 		PlayerPrefs.SetInt("totalInvested", totalInvested);
 		FlurryTrackSingleUserPurchase(totalInvested, 0, "purchaseTierReached_1", "1");
@@ -234,8 +228,7 @@ public partial class fc_ui : MonoBehaviour
 	public virtual void  FlurryLog_BuyGold(int  goldAmountPurchased )
 	{
 		this.FlurryTrackSingleUserPurchases(goldAmountPurchased);
-		string amt;
-		amt = goldAmountPurchased.ToString();
+		string amt = goldAmountPurchased.ToString();
 		var GemsPurchased = new Dictionary<string,string>();
 		GemsPurchased.Add("Amount Purchased", amt);
 		GemsPurchased.Add("Total Gold Purchased", PlayerPrefs.GetInt("alltime_gold_purchased").ToString());
@@ -397,11 +390,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList02, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess02), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
+				Gree.Wallet.RequestPayment(_itemList02, "Fort Courage Gold", null, myRequestSucess02, myRequestFailure, myRequestOpened, myRequestClosed);
 			}
 			else
 			{
-				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
+				Gree.Authorizer.Login(GreeLoginResponse);
 			}
 		}
 		else
@@ -419,11 +412,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList03, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess03), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
+				Gree.Wallet.RequestPayment(_itemList03, "Fort Courage Gold", null, myRequestSucess03, myRequestFailure, myRequestOpened, myRequestClosed);
 			}
 			else
 			{
-				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
+				Gree.Authorizer.Login(GreeLoginResponse);
 			}
 		}
 		else
@@ -441,11 +434,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList04, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess04), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
+				Gree.Wallet.RequestPayment(_itemList04, "Fort Courage Gold", null, myRequestSucess04, myRequestFailure, myRequestOpened, myRequestClosed);
 			}
 			else
 			{
-				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
+				Gree.Authorizer.Login(GreeLoginResponse);
 			}
 		}
 		else
@@ -463,11 +456,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList05, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess05), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
+				Gree.Wallet.RequestPayment(_itemList05, "Fort Courage Gold", null, myRequestSucess05, myRequestFailure, myRequestOpened, myRequestClosed);
 			}
 			else
 			{
-				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
+				Gree.Authorizer.Login(GreeLoginResponse);
 			}
 		}
 		else
@@ -485,11 +478,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList06, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess06), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
+				Gree.Wallet.RequestPayment(_itemList06, "Fort Courage Gold", null, myRequestSucess06, myRequestFailure, myRequestOpened, myRequestClosed);
 			}
 			else
 			{
-				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
+				Gree.Authorizer.Login(GreeLoginResponse);
 			}
 		}
 		else
@@ -627,16 +620,7 @@ public partial class fc_ui : MonoBehaviour
 	
 	public virtual bool  StoreItemNotEquipped()
 	{
-		int state;
-		if (selectedStoreItem == weaponDroppedInP101Mtx || selectedStoreItem == weaponDroppedInP102Mtx || selectedStoreItem == weaponDroppedInP201Mtx || selectedStoreItem == weaponDroppedInP202Mtx)
-		{
-			state = 0;
-		}
-		else
-		{
-			state = 1;
-		}
-		return (state != 0);
+		return !(selectedStoreItem == weaponDroppedInP101Mtx || selectedStoreItem == weaponDroppedInP102Mtx || selectedStoreItem == weaponDroppedInP201Mtx || selectedStoreItem == weaponDroppedInP202Mtx);
 	}
 	
 	public virtual void  BuyCurrentItem()
