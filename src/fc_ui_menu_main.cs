@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang;
 using UnityEngine;
 
 
@@ -77,9 +76,9 @@ public class fc_ui_menu_main : MonoBehaviour
 		@global.greeActive = false;
 		// Login is attempted only on the first menu visit and only when some network is reachable.
 		// greeActive therefore stays false offline, or when login never answers.
-		if ((!System.Convert.ToBoolean(introShown) ))
+		if (!introShown)
 		{
-			if ((UnityEngine.Application.internetReachability != UnityEngine.NetworkReachability.NotReachable))
+			if (UnityEngine.Application.internetReachability != UnityEngine.NetworkReachability.NotReachable)
 			{
 				Gree.Authorizer.Login(new System.Action<Gree.User>(this.GreeLoginResponse));
 			}
@@ -88,14 +87,14 @@ public class fc_ui_menu_main : MonoBehaviour
 	
 	public virtual void GreeLoginResponse(Gree.User user)
 	{
-		@global.DebugLog(((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition("Login OK : User ID = ", user.@id)) ), (int)11);
+		@global.DebugLog("Login OK : User ID = " + user.id, 11);
 		@global.greeActive = true;
 		// Aspect below 1 is a portrait screen. Ratios at or below 0.6 get the lower offset of 30,
 		// taller ones 20. Landscape screens choose between the same two offsets using height over
 		// width instead.
-		if (!(gameCamera.@aspect >= 1f))
+		if (!(gameCamera.aspect >= 1f))
 		{
-			if (!(gameCamera.@aspect > 0.6f))
+			if (!(gameCamera.aspect > 0.6f))
 			{
 				greePlacementCopyright.PositionOnScreen(new Vector3(0f,30f,40f));
 			}
@@ -124,8 +123,8 @@ public class fc_ui_menu_main : MonoBehaviour
 	/// </summary>
 	public virtual void OnEnable()
 	{
-		((fc_ui_menu_main)this).@page06Loading.renderer.enabled = (bool)false;
-		((fc_ui_menu_main)this).Intro();
+		page06Loading.renderer.enabled = false;
+		Intro();
 	}
 	
 	public virtual void Intro()
@@ -133,67 +132,67 @@ public class fc_ui_menu_main : MonoBehaviour
 		// The first enable steps from page 0 to 1 and arms the timeout. Later enables only redraw
 		// the stored page, so switchTime stays 0. LateUpdate still will not advance, because by
 		// then activePage is normally 3 or more.
-		if ((!System.Convert.ToBoolean(introShown) ))
+		if (!introShown)
 		{
-			((fc_ui_menu_main)this).IncrementPage();
-			introShown = (bool)true;
+			IncrementPage();
+			introShown = true;
 		}
 		else
 		{
-			((fc_ui_menu_main)this).StartCoroutine_Auto(((fc_ui_menu_main)this).UpdatePage());
+			StartCoroutine_Auto(UpdatePage());
 		}
 	}
 
 	public virtual IEnumerator UpdatePage()
 	{
-		if ((activePage == 1) )
+		if (activePage == 1)
 		{
-			((fc_ui_menu_main)this).@page01IntroGO.SetActiveRecursively((bool)true);
-			((fc_ui_menu_main)this).@page02IntroGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page02IntroTegraGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page03MainGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page05OptionsGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page07CreditsGO.SetActiveRecursively((bool)false);
+			page01IntroGO.SetActiveRecursively(true);
+			page02IntroGO.SetActiveRecursively(false);
+			page02IntroTegraGO.SetActiveRecursively(false);
+			page03MainGO.SetActiveRecursively(false);
+			page05OptionsGO.SetActiveRecursively(false);
+			page07CreditsGO.SetActiveRecursively(false);
 		}
-		else if ((activePage == 2) )
+		else if (activePage == 2)
 		{
-			((fc_ui_menu_main)this).@page01IntroGO.SetActiveRecursively((bool)false);
+			page01IntroGO.SetActiveRecursively(false);
 			// These two device names and the editor get the alternate second intro page; every
 			// other device gets the normal one. Both page objects are turned off on every other
 			// page.
-			if ((UnityEngine.SystemInfo.graphicsDeviceName == "NVIDIA Tegra 3" || UnityEngine.SystemInfo.graphicsDeviceName == "NVIDIA Tegra"  || UnityEngine.Application.isEditor))
+			if (UnityEngine.SystemInfo.graphicsDeviceName == "NVIDIA Tegra 3" || UnityEngine.SystemInfo.graphicsDeviceName == "NVIDIA Tegra"  || UnityEngine.Application.isEditor)
 			{
-				((fc_ui_menu_main)this).@page02IntroTegraGO.SetActiveRecursively((bool)true);
+				page02IntroTegraGO.SetActiveRecursively(true);
 			}
 			else
 			{
-				((fc_ui_menu_main)this).@page02IntroGO.SetActiveRecursively((bool)true);
+				page02IntroGO.SetActiveRecursively(true);
 			}
-			((fc_ui_menu_main)this).@page03MainGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page05OptionsGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page07CreditsGO.SetActiveRecursively((bool)false);
+			page03MainGO.SetActiveRecursively(false);
+			page05OptionsGO.SetActiveRecursively(false);
+			page07CreditsGO.SetActiveRecursively(false);
 		}
-		else if ((activePage == 3) )
+		else if (activePage == 3)
 		{
-			((fc_ui_menu_main)this).@page01IntroGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page02IntroGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page02IntroTegraGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page03MainGO.SetActiveRecursively((bool)true);
-			((fc_ui_menu_main)this).@page05OptionsGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page07CreditsGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page03MainIconsGO.SetActiveRecursively((bool)true);
+			page01IntroGO.SetActiveRecursively(false);
+			page02IntroGO.SetActiveRecursively(false);
+			page02IntroTegraGO.SetActiveRecursively(false);
+			page03MainGO.SetActiveRecursively(true);
+			page05OptionsGO.SetActiveRecursively(false);
+			page07CreditsGO.SetActiveRecursively(false);
+			page03MainIconsGO.SetActiveRecursively(true);
 			// Waiting one frame lets the icons activated just above run their own setup before
 			// their sprite animations are started.
 			yield return new WaitForEndOfFrame();
-			((fc_ui_menu_main)this).@page03IconBGScript.KickoffSpriteAnimations();
-			if ((Gree.Authorizer.IsAuthorized()) )
+			page03IconBGScript.KickoffSpriteAnimations();
+			if (Gree.Authorizer.IsAuthorized())
 			{
 				// Same aspect split as in GreeLoginResponse, but with larger offsets (50 and 40)
 				// for while the main menu is visible. The widget is shown only when authorized, so
 				// unauthorized sessions show no widget.
-				if (!(gameCamera.@aspect >= 1f))
+				if (!(gameCamera.aspect >= 1f))
 				{
-					if (!(gameCamera.@aspect > 0.6f))
+					if (!(gameCamera.aspect > 0.6f))
 					{
 						greePlacementCopyright.PositionOnScreen(new Vector3(0f,50f,40f));
 					}
@@ -214,152 +213,146 @@ public class fc_ui_menu_main : MonoBehaviour
 				Gree.Widget.Show(Gree.WidgetPosition.BottomLeft,true,false);
 			}
 		}
-		else if ((activePage == 5) )
+		else if (activePage == 5)
 		{
-			((fc_ui_menu_main)this).@page01IntroGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page02IntroGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page02IntroTegraGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page07CreditsGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page05OptionsGO.SetActiveRecursively((bool)true);
+			page01IntroGO.SetActiveRecursively(false);
+			page02IntroGO.SetActiveRecursively(false);
+			page02IntroTegraGO.SetActiveRecursively(false);
+			page07CreditsGO.SetActiveRecursively(false);
+			page05OptionsGO.SetActiveRecursively(true);
 			// When the flag is set, the test unlock and reset buttons are hidden each time the
 			// options page opens.
-			if ((@global.@SKIP_TESTING_OPTIONS) )
+			if (@global.SKIP_TESTING_OPTIONS)
 			{
-				((fc_ui_menu_main)this).@page05Options_UnlockButton.SetActiveRecursively((bool)false);
-				((fc_ui_menu_main)this).@page05Options_ResetButton.SetActiveRecursively((bool)false);
+				page05Options_UnlockButton.SetActiveRecursively(false);
+				page05Options_ResetButton.SetActiveRecursively(false);
 			}
 			// The stored level is compared exactly against the same float literals that SFXUpdate
 			// writes, so each saved step maps back to its bar. For example, .30f equals the .3f
 			// stored by step 3. Any other stored value, including a missing key (read as 0 only if
 			// absent is treated as default 0), falls back to step four.
-			float @tmpSfx = ((float)(PlayerPrefs.GetFloat(((string)"Audio_SFX")) ));
+			float sfxLevel = PlayerPrefs.GetFloat("Audio_SFX");
+			// Calling SFXnn here also rewrites the preference with the step's value, so an
+			// unmatched stored value is replaced by 0.45 on opening options.
+			if (sfxLevel == 0f)
 			{
-				float sfxLevel = tmpSfx;
-				// Calling SFXnn here also rewrites the preference with the step's value, so an
-				// unmatched stored value is replaced by 0.45 on opening options.
-				if (sfxLevel == ((float)0))
-				{
-					((fc_ui_menu_main)this).SFX01();
-				}
-                else if (sfxLevel == ((float).15f))
-				{
-					((fc_ui_menu_main)this).SFX02();
-				}
-                else if (sfxLevel == ((float).30f))
-				{
-					((fc_ui_menu_main)this).SFX03();
-				}
-                else if (sfxLevel == ((float).45f))
-				{
-					((fc_ui_menu_main)this).SFX04();
-				}
-                else if (sfxLevel == ((float).6f))
-				{
-					((fc_ui_menu_main)this).SFX05();
-				}
-                else if (sfxLevel == ((float).75f))
-				{
-					((fc_ui_menu_main)this).SFX06();
-				}
-                else if (sfxLevel == ((float).9f))
-				{
-					((fc_ui_menu_main)this).SFX07();
-				}
-                else if (sfxLevel == ((float)1))
-				{
-					((fc_ui_menu_main)this).SFX08();
-				}
-				else
-				{
-					((fc_ui_menu_main)this).SFX04();
-				}
+				SFX01();
+			}
+			else if (sfxLevel == .15f)
+			{
+				SFX02();
+			}
+			else if (sfxLevel == .30f)
+			{
+				SFX03();
+			}
+			else if (sfxLevel == .45f)
+			{
+				SFX04();
+			}
+			else if (sfxLevel == .6f)
+			{
+				SFX05();
+			}
+			else if (sfxLevel == .75f)
+			{
+				SFX06();
+			}
+			else if (sfxLevel == .9f)
+			{
+				SFX07();
+			}
+			else if (sfxLevel == 1f)
+			{
+				SFX08();
+			}
+			else
+			{
+				SFX04();
 			}
 
 			// The music bar uses the same exact-match scheme as the effects bar, but unmatched
 			// values fall back to step eight (1.0). This also sets the playing music volume to
 			// full.
-			float @tmpBgm = ((float)(PlayerPrefs.GetFloat(((string)"Audio_BGM")) ));
+			float bgmLevel = PlayerPrefs.GetFloat("Audio_BGM");
+			if (bgmLevel == 0f)
 			{
-				float bgmLevel = tmpBgm;
-				if (bgmLevel == ((float)0))
-				{
-					((fc_ui_menu_main)this).BGM01();
-				}
-                else if (bgmLevel == ((float).15f))
-				{
-					((fc_ui_menu_main)this).BGM02();
-				}
-                else if (bgmLevel == ((float).30f))
-				{
-					((fc_ui_menu_main)this).BGM03();
-				}
-                else if (bgmLevel == ((float).45f))
-				{
-					((fc_ui_menu_main)this).BGM04();
-				}
-                else if (bgmLevel == ((float).6f))
-				{
-					((fc_ui_menu_main)this).BGM05();
-				}
-                else if (bgmLevel == ((float).75f))
-				{
-					((fc_ui_menu_main)this).BGM06();
-				}
-                else if (bgmLevel == ((float).9f))
-				{
-					((fc_ui_menu_main)this).BGM07();
-				}
-                else if (bgmLevel == ((float)1))
-				{
-					((fc_ui_menu_main)this).BGM08();
-				}
-				else
-				{
-					((fc_ui_menu_main)this).BGM08();
-				}
+				BGM01();
+			}
+			else if (bgmLevel == .15f)
+			{
+				BGM02();
+			}
+			else if (bgmLevel == .30f)
+			{
+				BGM03();
+			}
+			else if (bgmLevel == .45f)
+			{
+				BGM04();
+			}
+			else if (bgmLevel == .6f)
+			{
+				BGM05();
+			}
+			else if (bgmLevel == .75f)
+			{
+				BGM06();
+			}
+			else if (bgmLevel == .9f)
+			{
+				BGM07();
+			}
+			else if (bgmLevel == 1f)
+			{
+				BGM08();
+			}
+			else
+			{
+				BGM08();
 			}
 
-			((fc_ui_menu_main)this).@page05OptionsWaveTopAnim["ui_menu_optionscreen_wave_slidein_top"].@speed = (float)(1f);
-			((fc_ui_menu_main)this).@page05OptionsWaveTopAnim.Play("ui_menu_optionscreen_wave_slidein_top");
-			((fc_ui_menu_main)this).@page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].@speed = (float)(1f);
-			((fc_ui_menu_main)this).@page05OptionsWaveBottomAnim.Play("ui_menu_optionscreen_wave_slidein_bottom");
+			page05OptionsWaveTopAnim["ui_menu_optionscreen_wave_slidein_top"].speed = 1f;
+			page05OptionsWaveTopAnim.Play("ui_menu_optionscreen_wave_slidein_top");
+			page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].speed = 1f;
+			page05OptionsWaveBottomAnim.Play("ui_menu_optionscreen_wave_slidein_bottom");
 			// Waits for the slide-in to finish before hiding the main-menu text and icons, so they
 			// stay visible behind the wave while it moves in.
-			yield return new WaitForSeconds((float)(((float)(((fc_ui_menu_main)this).@page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].@length)) ));
-			((fc_ui_menu_main)this).@page03IconBGScript.gameObject.active = (bool)false;
-			((fc_ui_menu_main)this).@page03TextPlay.gameObject.active = (bool)false;
-			((fc_ui_menu_main)this).@page03TextStore.gameObject.active = (bool)false;
+			yield return new WaitForSeconds(page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].length);
+			page03IconBGScript.gameObject.active = false;
+			page03TextPlay.gameObject.active = false;
+			page03TextStore.gameObject.active = false;
 			// The disabled-store text is only touched when active, since on some menus it is never
 			// turned on.
-			if ((((fc_ui_menu_main)this).@page03TextStoreDisabled.gameObject.active) )
+			if (page03TextStoreDisabled.gameObject.active)
 			{
-				((fc_ui_menu_main)this).@page03TextStoreDisabled.gameObject.active = (bool)false;
+				page03TextStoreDisabled.gameObject.active = false;
 			}
-			((fc_ui_menu_main)this).@page03TextLeaderboards.gameObject.active = (bool)false;
-			((fc_ui_menu_main)this).@page03TextOptions.gameObject.active = (bool)false;
-			((fc_ui_menu_main)this).@page03MainIconsGO.SetActiveRecursively((bool)false);
+			page03TextLeaderboards.gameObject.active = false;
+			page03TextOptions.gameObject.active = false;
+			page03MainIconsGO.SetActiveRecursively(false);
 		}
-		else if ((activePage == 6) )
+		else if (activePage == 6)
 		{
-			((fc_ui_menu_main)this).@page01IntroGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page02IntroGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page02IntroTegraGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page03MainGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page05OptionsGO.SetActiveRecursively((bool)false);
-			((fc_ui_menu_main)this).@page07CreditsGO.SetActiveRecursively((bool)true);
+			page01IntroGO.SetActiveRecursively(false);
+			page02IntroGO.SetActiveRecursively(false);
+			page02IntroTegraGO.SetActiveRecursively(false);
+			page03MainGO.SetActiveRecursively(false);
+			page05OptionsGO.SetActiveRecursively(false);
+			page07CreditsGO.SetActiveRecursively(true);
 		}
 	}
 	
 	public virtual void OnCLickedCredits()
 	{
-		activePage = (int)6;
-		((fc_ui_menu_main)this).StartCoroutine_Auto(((fc_ui_menu_main)this).UpdatePage());
+		activePage = 6;
+		StartCoroutine_Auto(UpdatePage());
 	}
 	
 	public virtual void OnExitCredits()
 	{
-		activePage = (int)5;
-		((fc_ui_menu_main)this).StartCoroutine_Auto(((fc_ui_menu_main)this).UpdatePage());
+		activePage = 5;
+		StartCoroutine_Auto(UpdatePage());
 	}
 	
 	public virtual void IncrementPage()
@@ -368,31 +361,31 @@ public class fc_ui_menu_main : MonoBehaviour
 		// = options, 6 = credits. UpdatePage has no branch for 4, so a page number with no branch
 		// leaves every page's active state unchanged. Starting from 0, two increments reach the
 		// main menu.
-		activePage += (int)1;
-		((fc_ui_menu_main)this).@switchTime = (float)(Time.time + ((fc_ui_menu_main)this).@timeOut);
-		((fc_ui_menu_main)this).StartCoroutine_Auto(((fc_ui_menu_main)this).UpdatePage());
+		activePage += 1;
+		switchTime = Time.time + timeOut;
+		StartCoroutine_Auto(UpdatePage());
 	}
 	
 	public virtual void OnClick()
 	{
 		// Taps advance only through the intro pages 1 and 2. On the main menu and later pages this
 		// handler does nothing, so a tap cannot skip past page 3.
-		if ((activePage < 3) )
+		if (activePage < 3)
 		{
-			((fc_ui_menu_main)this).IncrementPage();
+			IncrementPage();
 		}
 	}
 	
 	public virtual void OnClickOptions()
 	{
-		activePage = (int)5;
-		((fc_ui_menu_main)this).StartCoroutine_Auto(((fc_ui_menu_main)this).UpdatePage());
+		activePage = 5;
+		StartCoroutine_Auto(UpdatePage());
 	}
 	
 	public virtual void OnClickMain()
 	{
-		activePage = (int)3;
-		((fc_ui_menu_main)this).StartCoroutine_Auto(((fc_ui_menu_main)this).UpdatePage());
+		activePage = 3;
+		StartCoroutine_Auto(UpdatePage());
 	}
 	
 	/// <summary>
@@ -401,23 +394,23 @@ public class fc_ui_menu_main : MonoBehaviour
 	/// </summary>
 	public virtual void OnClickExitOptions()
 	{
-		((fc_ui_menu_main)this).@page05OptionsInfoGroupGO.SetActiveRecursively((bool)false);
-		((fc_ui_menu_main)this).@page05OptionsWaveTopAnim["ui_menu_optionscreen_wave_slidein_top"].@speed = (float)(-1f);
-		((fc_ui_menu_main)this).@page05OptionsWaveTopAnim["ui_menu_optionscreen_wave_slidein_top"].@time = (float)(((float)(((fc_ui_menu_main)this).@page05OptionsWaveTopAnim["ui_menu_optionscreen_wave_slidein_top"].@length)) );
-		((fc_ui_menu_main)this).@page05OptionsWaveTopAnim.Play("ui_menu_optionscreen_wave_slidein_top");
-		((fc_ui_menu_main)this).@page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].@speed = (float)(-1f);
-		((fc_ui_menu_main)this).@page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].@time = (float)(((float)(((fc_ui_menu_main)this).@page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].@length)) );
-		((fc_ui_menu_main)this).@page05OptionsWaveBottomAnim.Play("ui_menu_optionscreen_wave_slidein_bottom");
-		((fc_ui_menu_main)this).@page05OptionBGScript.ReverseSpriteAnimations();
-		((fc_ui_menu_main)this).StartCoroutine_Auto(((fc_ui_menu_main)this).TmpDelay());
+		page05OptionsInfoGroupGO.SetActiveRecursively(false);
+		page05OptionsWaveTopAnim["ui_menu_optionscreen_wave_slidein_top"].speed = -1f;
+		page05OptionsWaveTopAnim["ui_menu_optionscreen_wave_slidein_top"].time = page05OptionsWaveTopAnim["ui_menu_optionscreen_wave_slidein_top"].length;
+		page05OptionsWaveTopAnim.Play("ui_menu_optionscreen_wave_slidein_top");
+		page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].speed = -1f;
+		page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].time = page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].length;
+		page05OptionsWaveBottomAnim.Play("ui_menu_optionscreen_wave_slidein_bottom");
+		page05OptionBGScript.ReverseSpriteAnimations();
+		StartCoroutine_Auto(TmpDelay());
 	}
 	
 	public virtual IEnumerator TmpDelay()
 	{
 		// Waits one full length of the bottom wave clip, the time the reversed animation needs at
 		// speed -1, before the main menu is rebuilt.
-		yield return new WaitForSeconds((float)(((float)(((fc_ui_menu_main)this).@page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].@length)) ));
-		((fc_ui_menu_main)this).OnClickMain();
+		yield return new WaitForSeconds(page05OptionsWaveBottomAnim["ui_menu_optionscreen_wave_slidein_bottom"].length);
+		OnClickMain();
 	}
 	
 	public virtual void LateUpdate()
@@ -426,9 +419,9 @@ public class fc_ui_menu_main : MonoBehaviour
 		// timeOut seconds unless tapped sooner. The activePage < 3 guard stops automatic advancing
 		// once the main menu (page 3) is reached, so later pages are changed only by button
 		// handlers.
-		if ((((fc_ui_menu_main)this).@switchTime < Time.time && activePage < 3) )
+		if (switchTime < Time.time && activePage < 3)
 		{
-			((fc_ui_menu_main)this).IncrementPage();
+			IncrementPage();
 		}
 	}
 	
@@ -553,42 +546,42 @@ public class fc_ui_menu_main : MonoBehaviour
 	/// </summary>
 	public virtual void BGM01()
 	{
-		((fc_ui_menu_main)this).BGMUpdate((int)1);
+		BGMUpdate(1);
 	}
 	
 	public virtual void BGM02()
 	{
-		((fc_ui_menu_main)this).BGMUpdate((int)2);
+		BGMUpdate(2);
 	}
 	
 	public virtual void BGM03()
 	{
-		((fc_ui_menu_main)this).BGMUpdate((int)3);
+		BGMUpdate(3);
 	}
 	
 	public virtual void BGM04()
 	{
-		((fc_ui_menu_main)this).BGMUpdate((int)4);
+		BGMUpdate(4);
 	}
 	
 	public virtual void BGM05()
 	{
-		((fc_ui_menu_main)this).BGMUpdate((int)5);
+		BGMUpdate(5);
 	}
 	
 	public virtual void BGM06()
 	{
-		((fc_ui_menu_main)this).BGMUpdate((int)6);
+		BGMUpdate(6);
 	}
 	
 	public virtual void BGM07()
 	{
-		((fc_ui_menu_main)this).BGMUpdate((int)7);
+		BGMUpdate(7);
 	}
 	
 	public virtual void BGM08()
 	{
-		((fc_ui_menu_main)this).BGMUpdate((int)8);
+		BGMUpdate(8);
 	}
 	
 	/// <summary>
@@ -697,49 +690,49 @@ public class fc_ui_menu_main : MonoBehaviour
 	
 	public virtual void SFX01()
 	{
-		((fc_ui_menu_main)this).SFXUpdate((int)1);
+		SFXUpdate(1);
 	}
 	
 	public virtual void SFX02()
 	{
-		((fc_ui_menu_main)this).SFXUpdate((int)2);
+		SFXUpdate(2);
 	}
 	
 	public virtual void SFX03()
 	{
-		((fc_ui_menu_main)this).SFXUpdate((int)3);
+		SFXUpdate(3);
 	}
 	
 	public virtual void SFX04()
 	{
-		((fc_ui_menu_main)this).SFXUpdate((int)4);
+		SFXUpdate(4);
 	}
 	
 	public virtual void SFX05()
 	{
-		((fc_ui_menu_main)this).SFXUpdate((int)5);
+		SFXUpdate(5);
 	}
 	
 	public virtual void SFX06()
 	{
-		((fc_ui_menu_main)this).SFXUpdate((int)6);
+		SFXUpdate(6);
 	}
 	
 	public virtual void SFX07()
 	{
-		((fc_ui_menu_main)this).SFXUpdate((int)7);
+		SFXUpdate(7);
 	}
 	
 	public virtual void SFX08()
 	{
-		((fc_ui_menu_main)this).SFXUpdate((int)8);
+		SFXUpdate(8);
 	}
 	
 	public virtual void UnlockAll()
 	{
 		// After unlocking, the options screen is closed with the normal exit animation.
 		@global.UnlockAll();
-		((fc_ui_menu_main)this).OnClickExitOptions();
+		OnClickExitOptions();
 	}
 	
 	public virtual void ResetPlayerPrefs()
@@ -748,7 +741,7 @@ public class fc_ui_menu_main : MonoBehaviour
 		// before anything reads them again.
 		PlayerPrefs.DeleteAll();
 		@global.SetInitialPlayerPrefs();
-		((fc_ui_menu_main)this).OnClickExitOptions();
+		OnClickExitOptions();
 	}
 	
 	public virtual void LaunchOpenfeintLeaderboard()
@@ -756,9 +749,9 @@ public class fc_ui_menu_main : MonoBehaviour
 		// The dashboard reads its settings from this hashtable. Keys and values are passed as
 		// strings.
 		System.Collections.Hashtable hash = new System.Collections.Hashtable();
-		hash.Add((object)"KeyMode", (object)"3");
-		hash.Add((object)"app_id", (object)"YOUR_OPENFEINT_APP_ID");      //open feint app id
-		hash.Add((object)"leaderboard_id", (object)"10001260");
+		hash.Add("KeyMode", "3");
+		hash.Add("app_id", "YOUR_OPENFEINT_APP_ID");      //open feint app id
+		hash.Add("leaderboard_id", "10001260");
 		Gree.Dashboard.Launch(hash);
 	}
 	
