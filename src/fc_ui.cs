@@ -498,7 +498,7 @@ public partial class fc_ui : MonoBehaviour
 		mainloop = GameObject.FindWithTag("MainLoop");
 		mainloopScript = (fc_mainloop)mainloop.GetComponent("fc_mainloop");
 		
-		Component buildPanelComp = (Component)buildPanelManager.GetComponent("UIPanelManager");
+		Component buildPanelComp = buildPanelManager.GetComponent("UIPanelManager");
 	
 		oneshotManager = (fc_oneshotmanager)mainloop.GetComponent("fc_oneshotmanager");
 		

@@ -64,7 +64,7 @@ public partial class fc_ui : UnityEngine.MonoBehaviour
                         break;
                     default:
                         @global.DebugLog("kickoff display wave string", 4);
-                        self_.mainloopScript.PlayUISound(uiSound.@MENU_POPUP);
+                        self_.mainloopScript.PlayUISound(uiSound.MENU_POPUP);
                         // The root is activated recursively before the child renderers are turned
                         // off, so nothing shows until text, position and icon are set.
                         self_.waveStringRootGameObject.SetActiveRecursively(true);
@@ -108,7 +108,7 @@ public partial class fc_ui : UnityEngine.MonoBehaviour
                             else if (color == "blue")
                                 buttonScript.SetColor(new UnityEngine.Color(0.25f, 0.25f, 1));
                         }
-                        @global.DebugLog(Boo.Lang.Runtime.RuntimeServices.op_Addition("waiting for timeout ", stringDisplayTime), 4);
+                        @global.DebugLog("waiting for timeout " + stringDisplayTime, 4);
                         // The start time is taken once, at kickoff, so the deadline stays fixed at
                         // expireTime + stringDisplayTime and a stringDisplayTime of zero or less
                         // hides the string on the first resume.
@@ -192,12 +192,12 @@ public partial class fc_ui : UnityEngine.MonoBehaviour
                         return Yield(3, new UnityEngine.WaitForEndOfFrame());
                     case 3:
                         self_.SwitchToSelectedIcon(self_.scrollList03.GetItem(0), 3);
-                        self_.StartCoroutine_Auto(self_.SuperUI_Update(inGameWeaponSlotSuperEnum.@FLASHOUT));
+                        self_.StartCoroutine_Auto(self_.SuperUI_Update(inGameWeaponSlotSuperEnum.FLASHOUT));
                         YieldDefault(1);
                         return false;
                 }
                 self_.GreeWidgetScreenPlacement();
-                self_.mainloopScript.PlayUISound(uiSound.@MENU_POPUP);
+                self_.mainloopScript.PlayUISound(uiSound.MENU_POPUP);
                 // Opening the store resets the "new_store" preference to 0.
                 @global.SetAllPrefs("new_store", 0);
                 self_.cancelBuildPanelEffects = false;

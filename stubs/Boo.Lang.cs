@@ -1,4 +1,4 @@
-// Stand-in for the UnityScript runtime (Boo.Lang): generator base classes and the runtime helpers the compiled scripts call.
+// Stand-in for the UnityScript runtime (Boo.Lang): the generator base classes the compiled coroutines derive from.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -35,14 +35,5 @@ namespace Boo.Lang
 			_current = default;
 			return true;
 		}
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string lhs, object rhs) => lhs + rhs;
-		public static int UnboxInt32(object o) => Convert.ToInt32(o);
 	}
 }
