@@ -115,7 +115,9 @@ public partial class fc_ui : MonoBehaviour
 	
 	public virtual void  Buy_Gold(int  gold )
 	{
-		bool bought = SpendMoneyOnGold();
+		bool bought;
+		bought = default(bool);
+		bought = SpendMoneyOnGold();
 		if (bought)
 		{
 			mainloopScript.PlayUISound(uiSound.PURCHASE);
@@ -139,11 +141,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList01, "Fort Courage Gold", null, myRequestSucess01, myRequestFailure, myRequestOpened, myRequestClosed);
+				Gree.Wallet.RequestPayment(_itemList01, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess01), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
 			}
 			else
 			{
-				Gree.Authorizer.Login(GreeLoginResponse);
+				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
 			}
 		}
 		else
@@ -390,11 +392,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList02, "Fort Courage Gold", null, myRequestSucess02, myRequestFailure, myRequestOpened, myRequestClosed);
+				Gree.Wallet.RequestPayment(_itemList02, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess02), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
 			}
 			else
 			{
-				Gree.Authorizer.Login(GreeLoginResponse);
+				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
 			}
 		}
 		else
@@ -412,11 +414,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList03, "Fort Courage Gold", null, myRequestSucess03, myRequestFailure, myRequestOpened, myRequestClosed);
+				Gree.Wallet.RequestPayment(_itemList03, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess03), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
 			}
 			else
 			{
-				Gree.Authorizer.Login(GreeLoginResponse);
+				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
 			}
 		}
 		else
@@ -434,11 +436,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList04, "Fort Courage Gold", null, myRequestSucess04, myRequestFailure, myRequestOpened, myRequestClosed);
+				Gree.Wallet.RequestPayment(_itemList04, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess04), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
 			}
 			else
 			{
-				Gree.Authorizer.Login(GreeLoginResponse);
+				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
 			}
 		}
 		else
@@ -456,11 +458,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList05, "Fort Courage Gold", null, myRequestSucess05, myRequestFailure, myRequestOpened, myRequestClosed);
+				Gree.Wallet.RequestPayment(_itemList05, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess05), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
 			}
 			else
 			{
-				Gree.Authorizer.Login(GreeLoginResponse);
+				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
 			}
 		}
 		else
@@ -478,11 +480,11 @@ public partial class fc_ui : MonoBehaviour
 			{
 				UIManagerGO.active = false;
 				this.greeOpened = false;
-				Gree.Wallet.RequestPayment(_itemList06, "Fort Courage Gold", null, myRequestSucess06, myRequestFailure, myRequestOpened, myRequestClosed);
+				Gree.Wallet.RequestPayment(_itemList06, "Fort Courage Gold", null, new System.Action<string>(((fc_ui)this).myRequestSucess06), new System.Action<string>(((fc_ui)this).myRequestFailure), new System.Action(((fc_ui)this).myRequestOpened), new System.Action(((fc_ui)this).myRequestClosed));
 			}
 			else
 			{
-				Gree.Authorizer.Login(GreeLoginResponse);
+				Gree.Authorizer.Login(new System.Action<Gree.User>(((fc_ui)this).GreeLoginResponse));
 			}
 		}
 		else
